@@ -1,7 +1,5 @@
 using System.Windows;
 using System.Windows.Controls;
-using System.Windows.Ink;
-using System.Windows.Media.Animation;
 using Telerik.Windows.Controls.Charting;
 
 namespace GroupingChartSL {
@@ -37,8 +35,7 @@ namespace GroupingChartSL {
             // setting the grouping descriptor
             seriesMapping.GroupingSettings.GroupDescriptors.Add(new ChartGroupDescriptor("EntityName"));
             // setting our desired mappings
-            seriesMapping.ItemMappings.Add(new ItemMapping() { DataPointMember = DataPointMember.XCategory });
-            seriesMapping.ItemMappings.Add(new ItemMapping() { DataPointMember = DataPointMember.XValue, FieldName = categoryName });
+            seriesMapping.ItemMappings.Add(new ItemMapping() { DataPointMember = DataPointMember.XCategory, FieldName = categoryName });
             seriesMapping.ItemMappings.Add(new ItemMapping() { DataPointMember = DataPointMember.YValue, FieldName = fieldName });
 
             return seriesMapping;
